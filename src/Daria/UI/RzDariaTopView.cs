@@ -22,8 +22,7 @@ namespace Ixtelin.Daria.UI
         /// <returns>CustomizeView.</returns>
         public ICustomizeView GetCustomizeView()
         {
-            // This plug-in supplies no customize view; callers get null.
-            return null;
+            return _Panel;
         }
 
         /// <summary>

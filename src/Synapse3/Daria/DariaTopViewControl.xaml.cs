@@ -163,8 +163,6 @@ namespace Ixtelin.Synapse3.Daria
             ButtonModel HypershitButton = ((DariaVM)this.DataContext).GetDaria.SelectedProfile.GetSetButtonGroup.Where(a => a.GroupName.Equals("TOP VIEW")).FirstOrDefault().ButtonList.Where(x => x.AssignmentValue.ToUpper() == UtilityFunctions.GetStringValue(HyperShiftAssignmentType.Hyper_Shift).ToUpper()).FirstOrDefault();
             if (HypershitButton != null && ((DariaVM)this.DataContext).SelectedProfile.IsDualMode)
             {
-                // Here the keys "ScrollLeft" and "ScrollRight" are matched, whereas the other
-                // switches match "Button6" and "Button7" for the same borders.
                 switch (HypershitButton.ButtonKey)
                 {
                     case "LeftClick":
@@ -207,11 +205,11 @@ namespace Ixtelin.Synapse3.Daria
                         this.removeStyles(SensitivityClutchBorder);
                         SensitivityClutchBorder.IsEnabled = false;
                         break;
-                    case "ScrollLeft":
+                    case "Button6":
                         this.removeStyles(ScrollLeftBorder);
                         ScrollLeftBorder.IsEnabled = false;
                         break;
-                    case "ScrollRight":
+                    case "Button7":
                         this.removeStyles(ScrollRightBorder);
                         ScrollRightBorder.IsEnabled = false;
                         break;
