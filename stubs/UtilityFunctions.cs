@@ -15,14 +15,13 @@ namespace Ixtelin.Synapse3.Common
     public static class UtilityFunctions
     {
         /// <summary>
-        /// Gets the text that an enum member's Description attribute holds, or the member's name without one.
+        /// Gets the text that an enum member's Description attribute holds.
         /// </summary>
         /// <param name="value">The enum member.</param>
         /// <returns>The member's text.</returns>
         public static string GetStringValue(Enum value)
         {
-            DescriptionAttribute attribute = (DescriptionAttribute)Attribute.GetCustomAttribute(value.GetType().GetField(value.ToString()), typeof(DescriptionAttribute));
-            return attribute != null ? attribute.Description : value.ToString();
+            return ((DescriptionAttribute)Attribute.GetCustomAttribute(value.GetType().GetField(value.ToString()), typeof(DescriptionAttribute))).Description;
         }
 
         /// <summary>
