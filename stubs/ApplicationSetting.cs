@@ -13,7 +13,7 @@ namespace Ixtelin.Synapse3.Common
         /// <summary>
         /// The settings file, under the user's local application data.
         /// </summary>
-        internal static readonly string SettingPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Ixtelin", "Synapse3", "ApplicationSetting.xml");
+        internal static readonly string SettingPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Ixtelin", "ApplicationSetting.xml");
 
         private static ApplicationSetting instance;
 
