@@ -160,10 +160,10 @@ namespace Ixtelin.Synapse3.Daria
             // button ends up disabled even if the else branch has just re-enabled everything. Only
             // the "TOP VIEW" group is searched. The Hyper Shift text is compared
             // case-insensitively but, unlike the left-click test, spaces are not stripped.
-            ButtonModel HypershitButton = ((DariaVM)this.DataContext).GetDaria.SelectedProfile.GetSetButtonGroup.Where(a => a.GroupName.Equals("TOP VIEW")).FirstOrDefault().ButtonList.Where(x => x.AssignmentValue.ToUpper() == UtilityFunctions.GetStringValue(HyperShiftAssignmentType.Hyper_Shift).ToUpper()).FirstOrDefault();
-            if (HypershitButton != null && ((DariaVM)this.DataContext).SelectedProfile.IsDualMode)
+            ButtonModel hyperShiftButton = ((DariaVM)this.DataContext).GetDaria.SelectedProfile.GetSetButtonGroup.Where(a => a.GroupName.Equals("TOP VIEW")).FirstOrDefault().ButtonList.Where(x => x.AssignmentValue.ToUpper() == UtilityFunctions.GetStringValue(HyperShiftAssignmentType.Hyper_Shift).ToUpper()).FirstOrDefault();
+            if (hyperShiftButton != null && ((DariaVM)this.DataContext).SelectedProfile.IsDualMode)
             {
-                switch (HypershitButton.ButtonKey)
+                switch (hyperShiftButton.ButtonKey)
                 {
                     case "LeftClick":
                         this.removeStyles(LeftClickBorder);
