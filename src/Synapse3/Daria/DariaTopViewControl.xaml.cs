@@ -250,14 +250,14 @@ namespace Ixtelin.Synapse3.Daria
         {
             if (this.DataContext != null)
             {
-                ButtonGroup objButtonModel = ((DariaVM)this.DataContext).GetDaria.SelectedProfile.GetSetButtonGroup.Where(a => a.GroupName.Equals("TOP VIEW")).FirstOrDefault();
+                ButtonGroup topViewGroup = ((DariaVM)this.DataContext).GetDaria.SelectedProfile.GetSetButtonGroup.Where(a => a.GroupName.Equals("TOP VIEW")).FirstOrDefault();
 
-                if (objButtonModel != null)
+                if (topViewGroup != null)
                 {
                     // The focused button is captured before the loop, because the unmapped branch
                     // below resets the selection visuals and the highlight is reapplied at the end
                     // from this value.
-                    ButtonModel TopButtonFocused = objButtonModel.ButtonList.Where(obj => obj.IsFocused).FirstOrDefault();
+                    ButtonModel TopButtonFocused = topViewGroup.ButtonList.Where(obj => obj.IsFocused).FirstOrDefault();
 
                     DariaModel objModel = ((DariaVM)this.DataContext).GetDaria;
 
@@ -266,7 +266,7 @@ namespace Ixtelin.Synapse3.Daria
                     // device would keep its stale device tooltip.
                     this.ResetTooltips();
 
-                    foreach (ButtonModel rowItem in objButtonModel.ButtonList)
+                    foreach (ButtonModel rowItem in topViewGroup.ButtonList)
                     {
                         // Mapped buttons show their assignment text. Unmapped buttons fall back to
                         // their default label through updateStyleOnProfileChange.
