@@ -1133,17 +1133,17 @@ namespace Ixtelin.Synapse3.Daria
             // One of two fixed colours is chosen by dual mode, so the highlight shows which mode
             // is being edited. UpdateCircleColors uses the same pair and must stay in step with
             // this.
-            var converter = isDual ? new SolidColorBrush(UtilityFunctions.ConvertStringToColor("e59400")) : new SolidColorBrush(UtilityFunctions.ConvertStringToColor("44D62C"));
+            var highlightBrush = isDual ? new SolidColorBrush(UtilityFunctions.ConvertStringToColor("e59400")) : new SolidColorBrush(UtilityFunctions.ConvertStringToColor("44D62C"));
 
             if (text != null)
             {
                 switch (text)
                 {
                     case "LeftClickBorder":
-                        Line1.Stroke = converter;
+                        Line1.Stroke = highlightBrush;
                         Line1.Opacity = 1;
-                        Line1Pointer2.Stroke = converter;
-                        Line1Pointercircle.Stroke = converter;
+                        Line1Pointer2.Stroke = highlightBrush;
+                        Line1Pointercircle.Stroke = highlightBrush;
                         // The circle name is remembered so that UpdateCircleColors keeps this
                         // circle coloured when hover moves to other buttons.
                         selectedCircle = Line1Pointercircle.Name;
@@ -1151,142 +1151,142 @@ namespace Ixtelin.Synapse3.Daria
                         // the outer dot and the circle take the highlight.
                         if (!isDual)
                         {
-                            Line1Pointer1.Stroke = converter;
+                            Line1Pointer1.Stroke = highlightBrush;
                         }
                         break;
                     case "ScrollClickBorder":
-                        ScrollClickLine.Stroke = converter;
+                        ScrollClickLine.Stroke = highlightBrush;
                         ScrollClickLine.Opacity = 1;
-                        ScrollClickLinePointer2.Stroke = converter;
-                        ScrollClickLineCircle.Stroke = converter;
+                        ScrollClickLinePointer2.Stroke = highlightBrush;
+                        ScrollClickLineCircle.Stroke = highlightBrush;
                         selectedCircle = ScrollClickLineCircle.Name;
                         if (!isDual)
                         {
-                            ScrollClickLinePointer1.Stroke = converter;
+                            ScrollClickLinePointer1.Stroke = highlightBrush;
                         }
                         break;
                     case "SensitivityStageUpBorder":
-                        SensitivityStageUpLine.Stroke = converter;
+                        SensitivityStageUpLine.Stroke = highlightBrush;
                         SensitivityStageUpLine.Opacity = 1;
-                        SensitivityStageUpPointer2.Stroke = converter;
-                        SensitivityStageUpCircle.Stroke = converter;
+                        SensitivityStageUpPointer2.Stroke = highlightBrush;
+                        SensitivityStageUpCircle.Stroke = highlightBrush;
                         selectedCircle = SensitivityStageUpCircle.Name;
                         if (!isDual)
                         {
-                            SensitivityStageUpLinePointer1.Stroke = converter;
+                            SensitivityStageUpLinePointer1.Stroke = highlightBrush;
                         }
                         break;
                     case "MouseButton5Border":
-                        MouseButton5Line.Stroke = converter;
+                        MouseButton5Line.Stroke = highlightBrush;
                         MouseButton5Line.Opacity = 1;
-                        MouseButton5Pointer2.Stroke = converter;
-                        MouseButton5Circle.Stroke = converter;
+                        MouseButton5Pointer2.Stroke = highlightBrush;
+                        MouseButton5Circle.Stroke = highlightBrush;
                         selectedCircle = MouseButton5Circle.Name;
                         if (!isDual)
                         {
-                            MouseButton5LinePointer1.Stroke = converter;
+                            MouseButton5LinePointer1.Stroke = highlightBrush;
                         }
                         break;
                     case "MouseButton4Border":
-                        MouseButton4Line.Stroke = converter;
+                        MouseButton4Line.Stroke = highlightBrush;
                         MouseButton4Line.Opacity = 1;
-                        MouseButton4Pointer2.Stroke = converter;
-                        MouseButton4Circle.Stroke = converter;
+                        MouseButton4Pointer2.Stroke = highlightBrush;
+                        MouseButton4Circle.Stroke = highlightBrush;
                         selectedCircle = MouseButton4Circle.Name;
                         if (!isDual)
                         {
-                            MouseButton4LinePointer1.Stroke = converter;
+                            MouseButton4LinePointer1.Stroke = highlightBrush;
                         }
                         break;
                     case "SensitivityStageDownBorder":
-                        SensitivityStageDownLine.Stroke = converter;
+                        SensitivityStageDownLine.Stroke = highlightBrush;
                         SensitivityStageDownLine.Opacity = 1;
                         // For these borders the element names are swapped relative to the ones
                         // above. Here LinePointer1 is always coloured and Pointer2 is coloured
                         // only outside dual mode.
-                        SensitivityStageDownLinePointer1.Stroke = converter;
-                        SensitivityStageDownLineCircle.Stroke = converter;
+                        SensitivityStageDownLinePointer1.Stroke = highlightBrush;
+                        SensitivityStageDownLineCircle.Stroke = highlightBrush;
                         selectedCircle = SensitivityStageDownLineCircle.Name;
                         if (!isDual)
                         {
-                            SensitivityStageDownPointer2.Stroke = converter;
+                            SensitivityStageDownPointer2.Stroke = highlightBrush;
                         }
                         break;
                     case "RightClickBorder":
-                        RightClickLine.Stroke = converter;
+                        RightClickLine.Stroke = highlightBrush;
                         RightClickLine.Opacity = 1;
-                        RightClickLinePointer1.Stroke = converter;
-                        RightClickLinePointerCircle.Stroke = converter;
+                        RightClickLinePointer1.Stroke = highlightBrush;
+                        RightClickLinePointerCircle.Stroke = highlightBrush;
                         selectedCircle = RightClickLinePointerCircle.Name;
                         if (!isDual)
                         {
-                            RightClickLinePointer2.Stroke = converter;
+                            RightClickLinePointer2.Stroke = highlightBrush;
                         }
                         break;
                     case "ScrollUpBorder":
-                        ScrollUpLine.Stroke = converter;
+                        ScrollUpLine.Stroke = highlightBrush;
                         ScrollUpLine.Opacity = 1;
-                        ScrollUpLinePointer1.Stroke = converter;
-                        ScrollUpLinePointerCircle.Stroke = converter;
+                        ScrollUpLinePointer1.Stroke = highlightBrush;
+                        ScrollUpLinePointerCircle.Stroke = highlightBrush;
                         selectedCircle = ScrollUpLinePointerCircle.Name;
                         if (!isDual)
                         {
-                            ScrollUpPointer2.Stroke = converter;
+                            ScrollUpPointer2.Stroke = highlightBrush;
                         }
                         break;
                     case "ScrollDownBorder":
-                        ScrollDownLine.Stroke = converter;
+                        ScrollDownLine.Stroke = highlightBrush;
                         ScrollDownLine.Opacity = 1;
-                        ScrollDownLinePointer1.Stroke = converter;
-                        ScrollDownLinePointerCircle.Stroke = converter;
+                        ScrollDownLinePointer1.Stroke = highlightBrush;
+                        ScrollDownLinePointerCircle.Stroke = highlightBrush;
                         selectedCircle = ScrollDownLinePointerCircle.Name;
                         if (!isDual)
                         {
-                            ScrollDownPointer2.Stroke = converter;
+                            ScrollDownPointer2.Stroke = highlightBrush;
                         }
                         break;
                     case "SensitivityClutchBorder":
-                        SensitivityClutchLine.Stroke = converter;
+                        SensitivityClutchLine.Stroke = highlightBrush;
                         SensitivityClutchLine.Opacity = 1;
-                        SensitivityClutchPointer2.Stroke = converter;
-                        SensitivityClutchCircle.Stroke = converter;
+                        SensitivityClutchPointer2.Stroke = highlightBrush;
+                        SensitivityClutchCircle.Stroke = highlightBrush;
                         selectedCircle = SensitivityClutchCircle.Name;
                         if (!isDual)
                         {
-                            SensitivityClutchLinePointer1.Stroke = converter;
+                            SensitivityClutchLinePointer1.Stroke = highlightBrush;
                         }
                         break;
                     case "ScrollLeftBorder":
-                        ScrollLeftLine.Stroke = converter;
+                        ScrollLeftLine.Stroke = highlightBrush;
                         ScrollLeftLine.Opacity = 1;
-                        ScrollLeftLinePointer1.Stroke = converter;
-                        ScrollLeftLinePointerCircle.Stroke = converter;
+                        ScrollLeftLinePointer1.Stroke = highlightBrush;
+                        ScrollLeftLinePointerCircle.Stroke = highlightBrush;
                         selectedCircle = ScrollLeftLinePointerCircle.Name;
                         if (!isDual)
                         {
-                            ScrollLeftPointer2.Stroke = converter;
+                            ScrollLeftPointer2.Stroke = highlightBrush;
                         }
                         break;
                     case "ScrollRightBorder":
-                        ScrollRightLine.Stroke = converter;
+                        ScrollRightLine.Stroke = highlightBrush;
                         ScrollRightLine.Opacity = 1;
-                        ScrollRightLinePointer1.Stroke = converter;
-                        ScrollRightLinePointerCircle.Stroke = converter;
+                        ScrollRightLinePointer1.Stroke = highlightBrush;
+                        ScrollRightLinePointerCircle.Stroke = highlightBrush;
                         selectedCircle = ScrollRightLinePointerCircle.Name;
                         if (!isDual)
                         {
-                            ScrollRightLinePointer2.Stroke = converter;
+                            ScrollRightLinePointer2.Stroke = highlightBrush;
                         }
                         break;
                     case "OBMButtonBorder":
-                        OBMButtonLine.Stroke = converter;
+                        OBMButtonLine.Stroke = highlightBrush;
                         OBMButtonLine.Opacity = 1;
-                        OBMButtonPointer2.Stroke = converter;
-                        OBMButtonCircle.Stroke = converter;
+                        OBMButtonPointer2.Stroke = highlightBrush;
+                        OBMButtonCircle.Stroke = highlightBrush;
                         selectedCircle = OBMButtonCircle.Name;
                         if (!isDual)
                         {
-                            OBMButtonLinePointer1.Stroke = converter;
+                            OBMButtonLinePointer1.Stroke = highlightBrush;
                         }
                         break;
                     default:
@@ -1549,49 +1549,49 @@ namespace Ixtelin.Synapse3.Daria
                 isDual = true;
             }
 
-            var converter = isDual ? new SolidColorBrush(UtilityFunctions.ConvertStringToColor("e59400")) : new SolidColorBrush(UtilityFunctions.ConvertStringToColor("44D62C"));
+            var highlightBrush = isDual ? new SolidColorBrush(UtilityFunctions.ConvertStringToColor("e59400")) : new SolidColorBrush(UtilityFunctions.ConvertStringToColor("44D62C"));
             if (text != null)
             {
                 switch (text)
                 {
                     case "LeftClickBorder":
-                        Line1Pointercircle.Stroke = converter;
+                        Line1Pointercircle.Stroke = highlightBrush;
                         break;
                     case "ScrollClickBorder":
-                        ScrollClickLineCircle.Stroke = converter;
+                        ScrollClickLineCircle.Stroke = highlightBrush;
                         break;
                     case "SensitivityStageUpBorder":
-                        SensitivityStageUpCircle.Stroke = converter;
+                        SensitivityStageUpCircle.Stroke = highlightBrush;
                         break;
                     case "MouseButton5Border":
-                        MouseButton5Circle.Stroke = converter;
+                        MouseButton5Circle.Stroke = highlightBrush;
                         break;
                     case "MouseButton4Border":
-                        MouseButton4Circle.Stroke = converter;
+                        MouseButton4Circle.Stroke = highlightBrush;
                         break;
                     case "SensitivityStageDownBorder":
-                        SensitivityStageDownLineCircle.Stroke = converter;
+                        SensitivityStageDownLineCircle.Stroke = highlightBrush;
                         break;
                     case "RightClickBorder":
-                        RightClickLinePointerCircle.Stroke = converter;
+                        RightClickLinePointerCircle.Stroke = highlightBrush;
                         break;
                     case "ScrollUpBorder":
-                        ScrollUpLinePointerCircle.Stroke = converter;
+                        ScrollUpLinePointerCircle.Stroke = highlightBrush;
                         break;
                     case "ScrollDownBorder":
-                        ScrollDownLinePointerCircle.Stroke = converter;
+                        ScrollDownLinePointerCircle.Stroke = highlightBrush;
                         break;
                     case "SensitivityClutchBorder":
-                        SensitivityClutchCircle.Stroke = converter;
+                        SensitivityClutchCircle.Stroke = highlightBrush;
                         break;
                     case "ScrollLeftBorder":
-                        ScrollLeftLinePointerCircle.Stroke = converter;
+                        ScrollLeftLinePointerCircle.Stroke = highlightBrush;
                         break;
                     case "ScrollRightBorder":
-                        ScrollRightLinePointerCircle.Stroke = converter;
+                        ScrollRightLinePointerCircle.Stroke = highlightBrush;
                         break;
                     case "OBMButtonBorder":
-                        OBMButtonCircle.Stroke = converter;
+                        OBMButtonCircle.Stroke = highlightBrush;
                         break;
                     default:
                         break;
