@@ -1046,12 +1046,12 @@ namespace Ixtelin.Synapse3.Daria
         {
             bool isDual = false;
 
-            Line1.ClearValue(Shape.StrokeProperty);
-            Line1.ClearValue(OpacityProperty);
+            LeftClickLine.ClearValue(Shape.StrokeProperty);
+            LeftClickLine.ClearValue(OpacityProperty);
 
-            Line1Pointer2.ClearValue(Shape.StrokeProperty);
-            Line1Pointer1.ClearValue(Shape.StrokeProperty);
-            Line1Pointercircle.ClearValue(Shape.StrokeProperty);
+            LeftClickLinePointer2.ClearValue(Shape.StrokeProperty);
+            LeftClickLinePointer1.ClearValue(Shape.StrokeProperty);
+            LeftClickLinePointerCircle.ClearValue(Shape.StrokeProperty);
 
             ScrollClickLine.ClearValue(Shape.StrokeProperty);
             ScrollClickLine.ClearValue(OpacityProperty);
@@ -1140,18 +1140,18 @@ namespace Ixtelin.Synapse3.Daria
                 switch (text)
                 {
                     case "LeftClickBorder":
-                        Line1.Stroke = highlightBrush;
-                        Line1.Opacity = 1;
-                        Line1Pointer2.Stroke = highlightBrush;
-                        Line1Pointercircle.Stroke = highlightBrush;
+                        LeftClickLine.Stroke = highlightBrush;
+                        LeftClickLine.Opacity = 1;
+                        LeftClickLinePointer2.Stroke = highlightBrush;
+                        LeftClickLinePointerCircle.Stroke = highlightBrush;
                         // The circle name is remembered so that UpdateCircleColors keeps this
                         // circle coloured when hover moves to other buttons.
-                        selectedCircle = Line1Pointercircle.Name;
+                        selectedCircle = LeftClickLinePointerCircle.Name;
                         // In dual mode the inner pointer dot is left uncoloured. Only the line,
                         // the outer dot and the circle take the highlight.
                         if (!isDual)
                         {
-                            Line1Pointer1.Stroke = highlightBrush;
+                            LeftClickLinePointer1.Stroke = highlightBrush;
                         }
                         break;
                     case "ScrollClickBorder":
@@ -1491,9 +1491,9 @@ namespace Ixtelin.Synapse3.Daria
         private void UpdateCircleColors(string text)
         {
             bool isDual = false;
-            if (selectedCircle != Line1Pointercircle.Name)
+            if (selectedCircle != LeftClickLinePointerCircle.Name)
             {
-                Line1Pointercircle.ClearValue(Shape.StrokeProperty);
+                LeftClickLinePointerCircle.ClearValue(Shape.StrokeProperty);
             }
             if (selectedCircle != ScrollClickLineCircle.Name)
             {
@@ -1555,7 +1555,7 @@ namespace Ixtelin.Synapse3.Daria
                 switch (text)
                 {
                     case "LeftClickBorder":
-                        Line1Pointercircle.Stroke = highlightBrush;
+                        LeftClickLinePointerCircle.Stroke = highlightBrush;
                         break;
                     case "ScrollClickBorder":
                         ScrollClickLineCircle.Stroke = highlightBrush;
