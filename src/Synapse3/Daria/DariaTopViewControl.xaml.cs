@@ -1369,9 +1369,9 @@ namespace Ixtelin.Synapse3.Daria
             if (((DariaVM)this.DataContext).SelectedProfile != null)
             {
                 var sen = sender as Border;
-                var name = sen.Child as TextBlock;
+                var label = sen.Child as TextBlock;
 
-                string buttonActionValue = GetButtonActionName(name.Name);
+                string buttonActionValue = GetButtonActionName(label.Name);
 
                 // The key match is case-insensitive. This takes the first "TOP VIEW" group, and
                 // the lookup assumes that group exists.
