@@ -1698,10 +1698,10 @@ namespace Ixtelin.Synapse3.Daria
             this.removeStyles(currentElement);
             // This compares references: a brush equal in colour but from another instance counts
             // as not selected.
-            if (((Border)currentElement).Background != (Application.Current.TryFindResource("solidTileBackground") as Brush))
+            if (currentElement.Background != (Application.Current.TryFindResource("solidTileBackground") as Brush))
             {
-                ((Border)currentElement).Background = Application.Current.TryFindResource("solidCustomizedControlBackground") as Brush;
-                ((Border)currentElement).CornerRadius = new CornerRadius(5);
+                currentElement.Background = Application.Current.TryFindResource("solidCustomizedControlBackground") as Brush;
+                currentElement.CornerRadius = new CornerRadius(5);
             }
         }
 
