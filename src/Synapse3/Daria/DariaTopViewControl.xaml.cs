@@ -1923,8 +1923,7 @@ namespace Ixtelin.Synapse3.Daria
         /// </summary>
         public void AddProfileInProfileList(Profile objProfile, object datacontext)
         {
-            var tempProfile = new DariaProfile { DeviceProfile = objProfile, ProfileNameLocal = objProfile.Name };
-            ((DariaVM)datacontext).GetDaria.GetProfileList.Add(tempProfile);
+            ((DariaVM)datacontext).GetDaria.GetProfileList.Add(new DariaProfile { DeviceProfile = objProfile, ProfileNameLocal = objProfile.Name });
         }
 
         public bool GetIsFromMacro(object datacontext)
