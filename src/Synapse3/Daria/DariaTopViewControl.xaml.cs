@@ -1840,7 +1840,7 @@ namespace Ixtelin.Synapse3.Daria
             OBMButtonBorder.Effect = null;
         }
 
-        private void btnCacelConfirmation_Click(object sender, RoutedEventArgs e)
+        private void btnCancelConfirmation_Click(object sender, RoutedEventArgs e)
         {
         }
 
