@@ -68,10 +68,10 @@ namespace Ixtelin.Synapse3.Daria
                 // This takes the first group that contains a left-click assignment and, within it,
                 // the button with the matching key. The model flag IsDisabled is set in addition
                 // to disabling the border, so the model side also knows the button is locked.
-                var res = ((DariaVM)this.DataContext).GetDaria.SelectedProfile.GetSetButtonGroup.Where(p => p.ButtonList.Any(q => q.AssignmentValue.Replace(" ", "").ToUpper() == Application.Current.TryFindResource("LeftClick").ToString().Replace(" ", "").ToUpper())).FirstOrDefault().ButtonList.Where(p => p.ButtonKey == buttonKeys[0]).FirstOrDefault();
-                if (res != null)
+                var leftClickButton = ((DariaVM)this.DataContext).GetDaria.SelectedProfile.GetSetButtonGroup.Where(p => p.ButtonList.Any(q => q.AssignmentValue.Replace(" ", "").ToUpper() == Application.Current.TryFindResource("LeftClick").ToString().Replace(" ", "").ToUpper())).FirstOrDefault().ButtonList.Where(p => p.ButtonKey == buttonKeys[0]).FirstOrDefault();
+                if (leftClickButton != null)
                 {
-                    res.IsDisabled = true;
+                    leftClickButton.IsDisabled = true;
                 }
 
                 // Button keys do not always match border names. "ScrollModeSwitch" drives
